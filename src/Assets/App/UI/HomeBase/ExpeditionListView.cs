@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using BeastBreaker.Data;
+
+namespace BeastBreaker.UI
+{
+    public class ExpeditionListView : MonoBehaviour
+    {
+        public Action<ExpeditionData> onChooseExpedition;
+        
+        [SerializeField] private PrefabPool expeditionPanelPool;
+        
+        List<ExpeditionPanelView> expeditionPanels = new List<ExpeditionPanelView>();
+
+        public void AddExpedition(ExpeditionData expedition)
+        {
+            var pos = expeditionPanelPool.Spawn<ExpeditionPanelView>();
+            pos.SetExpedition(expedition);
+            expeditionPanels.Add(pos);
+            pos.onChooseExpedition += OnChooseExpedition;
+        }
+
+        public void SetExpeditions(IEnumerable<ExpeditionData> expeditions)
+        {
+            expeditionPanels.Clear();
+            expeditionPanelPool.DespawnAll();
+
+            foreach (var expedition in expeditions)
+                AddExpedition(expedition);
+        }
+
+        public void Refresh()
+        {
+            foreach (var expeditionPanel in expeditionPanels)
+                expeditionPanel.Refresh();
+        }
+        
+        void OnChooseExpedition(ExpeditionData expedition)
+        {
+            onChooseExpedition?.Invoke(expedition);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace BeastBreaker.UI
+{
+    public enum HomeBaseLocation
+    {
+        None,
+        Hearth,
+        DiningRoom,
+        Kitchen,
+        Workshop
+    }
+}
