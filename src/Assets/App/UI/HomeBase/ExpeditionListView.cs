@@ -23,6 +23,8 @@ namespace BeastBreaker.UI
 
         public void SetExpeditions(IEnumerable<ExpeditionData> expeditions)
         {
+            foreach (var expeditionPanel in expeditionPanels)
+                expeditionPanel.onChooseExpedition -= OnChooseExpedition;
             expeditionPanels.Clear();
             expeditionPanelPool.DespawnAll();
 

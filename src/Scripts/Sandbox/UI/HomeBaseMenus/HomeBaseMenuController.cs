@@ -78,6 +78,9 @@ namespace BeastBreaker.UI
         private void NavigateToWeaponSelectMenu() => NavigateToMenu<WeaponSelectMenuController>();
         private void NavigateToExpeditionDetailsMenu() => NavigateToMenu<ExpeditionDetailsMenuController>();
 
+        // Armor is always shown locked (ArmorDetailsPanelView.Refresh(true)), so its swap never fires: there is no armor menu yet
+        private void NavigateToArmorSelectMenu() { }
+
         private void NavigateToExpeditionMenu()
         {
             GlobalGameData.I.selectedExpedition = null; // Clear this when navigating to expedition menu

@@ -1,0 +1,8 @@
+namespace BeastBreaker.Data
+{
+    using UnityEngine;
+
+    public class ConsumableData : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BeastBreaker.Data.Equipment
+{
+    public enum SwordComponentType
+    {
+        Sword,
+        Shield
+    }
+}

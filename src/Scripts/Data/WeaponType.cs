@@ -1,0 +1,7 @@
+namespace BeastBreaker.Data
+{
+    public enum WeaponType
+    {
+        SwordShield
+    }
+}

@@ -1,0 +1,7 @@
+namespace BeastBreaker.Shared
+{
+    public enum EssenceType
+    {
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace BeastBreaker.Shared.StatTracking
+{
+    using System;
+
+    [Serializable]
+    public class StatData
+    {
+    }
+}

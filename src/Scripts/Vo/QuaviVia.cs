@@ -1,0 +1,12 @@
+namespace Vo
+{
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    public static class QuaviVia
+    {
+        public static T PickRandomFromArray<T>(T[] array) => array[Random.Range(0, array.Length)];
+
+        public static T PickRandom<T>(List<T> list) => list[Random.Range(0, list.Count)];
+    }
+}
