@@ -159,18 +159,27 @@ namespace BeastBreaker.Tests
         [Fact]
         public void WeaponSelectionShowsTooltipsOnHoverAndLocksATabNotUnlocked()
         {
-            Avatar.equipment.unlockedWeapons.Clear();
             Click("Prepare");
             Click("SwapWeapon");
-            var tab = Visible<WeaponTabView>()[0];
-            Assert.False(tab.toggle.interactable);
-            Assert.Equal(new[] { "Sword & Shield (locked)" }, Texts(tab));
-
             var row = Visible<InventoryEquipmentView>()[2];
             row.OnPointerEnter(null);
             Assert.Equal(new[] { "Riposte", "Strikes back", "Parry", "Turns a blow aside" }, Visible<EquipmentAbilityTooltipView>().SelectMany(x => Texts(x)));
             row.OnPointerExit(null);
             Assert.Empty(Visible<EquipmentAbilityTooltipView>());
+
+            Click("Item", 2);
+            var slotAbility = Visible<EquippedView>()[0].GetComponentsInChildren<EquipmentAbilityView>()[1];
+            slotAbility.OnPointerEnter(null);
+            Assert.Equal(new[] { "Parry", "Parry", "Turns a blow aside" }, Texts(slotAbility));
+            slotAbility.OnPointerExit(null);
+            Assert.Equal(new[] { "Parry" }, Texts(slotAbility));
+
+            Click("Cancel");
+            Avatar.equipment.unlockedWeapons.Clear();
+            Click("SwapWeapon");
+            var tab = Visible<WeaponTabView>()[0];
+            Assert.False(tab.toggle.interactable);
+            Assert.Equal(new[] { "Sword & Shield (locked)" }, Texts(tab));
         }
 
         [Fact]
