@@ -42,6 +42,7 @@ namespace BeastBreaker.UI.WeaponSelection
             foreach (var data in weaponData)
             {
                 data.tabView.onToggled += OnTabToggled;
+                data.equippedView.SetVisible(false);
                 data.tabView.SetIsLocked(!equipmentData.unlockedWeapons.Contains(data.tabView.weaponType));
             }
 
