@@ -99,7 +99,7 @@ namespace BeastBreaker.UI
             beastLevel += Random.Range(-1, 2);
             var renownReward = renownRewardTable.GetValue(beastLevel);
 
-            var color = QuaviVia.PickRandomFromArray(new[] { Color.red, Color.green, Color.blue, Color.cyan, Color.yellow, Color.magenta });
+            var color = RandomUtils.PickRandomFromArray(new[] { Color.red, Color.green, Color.blue, Color.cyan, Color.yellow, Color.magenta });
 
             var pinIndices = new List<int>();
             for (var i = 0; i < biomeData.locationCount; i++)
@@ -109,7 +109,7 @@ namespace BeastBreaker.UI
                 pinIndices.Add(i);
             }
 
-            var pinIndex = QuaviVia.PickRandom(pinIndices);
+            var pinIndex = RandomUtils.PickRandom(pinIndices);
 
             var result = new ExpeditionData
             {
@@ -118,7 +118,7 @@ namespace BeastBreaker.UI
                 renownReward = renownReward,
                 pinIndex = pinIndex,
                 pinColor = color,
-                locationName = QuaviVia.PickRandomFromArray(biomeData.locationNames),
+                locationName = RandomUtils.PickRandomFromArray(biomeData.locationNames),
                 description = $"Renown Reward: {renownReward}"
             };
             

@@ -3,7 +3,7 @@ namespace Vo
     using System.Collections.Generic;
     using UnityEngine;
 
-    public static class QuaviVia
+    public static class RandomUtils
     {
         public static T PickRandomFromArray<T>(T[] array) => array[Random.Range(0, array.Length)];
 
