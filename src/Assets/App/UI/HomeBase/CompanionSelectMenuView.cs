@@ -90,16 +90,16 @@ namespace BeastBreaker.UI
         {
             if (selectedCompanions.Contains(companion))
             {
-                var pos = selectedCompanionViews.FirstOrDefault(x => x.companionData == companion);
-                if (pos != null)
-                    pos.SetCompanionData(null);
+                var selectedCompanionView = selectedCompanionViews.FirstOrDefault(x => x.companionData == companion);
+                if (selectedCompanionView != null)
+                    selectedCompanionView.SetCompanionData(null);
                 selectedCompanions.Remove(companion);
             }
             else if (selectedCompanions.Count < GlobalGameData.I.avatarData.companionSlots)
             {
-                var pos = selectedCompanionViews.FirstOrDefault(x => x.companionData == null);
-                if (pos != null)
-                    pos.SetCompanionData(companion);
+                var selectedCompanionView = selectedCompanionViews.FirstOrDefault(x => x.companionData == null);
+                if (selectedCompanionView != null)
+                    selectedCompanionView.SetCompanionData(companion);
                 selectedCompanions.Add(companion);
             }
             

@@ -15,10 +15,10 @@ namespace BeastBreaker.UI
 
         public void AddExpedition(ExpeditionData expedition)
         {
-            var pos = expeditionPanelPool.Spawn<ExpeditionPanelView>();
-            pos.SetExpedition(expedition);
-            expeditionPanels.Add(pos);
-            pos.onChooseExpedition += OnChooseExpedition;
+            var expeditionPanel = expeditionPanelPool.Spawn<ExpeditionPanelView>();
+            expeditionPanel.SetExpedition(expedition);
+            expeditionPanels.Add(expeditionPanel);
+            expeditionPanel.onChooseExpedition += OnChooseExpedition;
         }
 
         public void SetExpeditions(IEnumerable<ExpeditionData> expeditions)
