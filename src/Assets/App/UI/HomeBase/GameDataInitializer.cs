@@ -111,7 +111,7 @@ namespace BeastBreaker.UI
 
             var pinIndex = RandomUtils.PickRandom(pinIndices);
 
-            var result = new ExpeditionData
+            return new ExpeditionData
             {
                 biome = biomeData,
                 beast = new BeastData(beast, beastLevel),
@@ -121,16 +121,14 @@ namespace BeastBreaker.UI
                 locationName = RandomUtils.PickRandomFromArray(biomeData.locationNames),
                 description = $"Renown Reward: {renownReward}"
             };
-            
-            return result;
         }
 
         private BeastIdentity SelectBeast(BiomeData biome)
         {
             var weightedRandom = new WeightedRandom<BiomeBeastData>();
-            foreach (var x in biome.beasts.Where(x => x.minRenownLevel <= GlobalGameData.I.avatarData.renownLevel))
+            foreach (var biomeBeast in biome.beasts.Where(x => x.minRenownLevel <= GlobalGameData.I.avatarData.renownLevel))
             {
-                weightedRandom.AddChoice(x, x.weight);
+                weightedRandom.AddChoice(biomeBeast, biomeBeast.weight);
             }
 
             var beastIdentityData = weightedRandom.Select();
@@ -145,8 +143,7 @@ namespace BeastBreaker.UI
             recipe.AddChoice(beastIdentityData.forgeIdentity, beastIdentityData.forgeWeight);
             recipe.AddChoice(beastIdentityData.arcaneIdentity, beastIdentityData.arcaneWeight);
 
-            var beastIdentity = recipe.Select();
-            return beastIdentity;
+            return recipe.Select();
         }
     }
 }
