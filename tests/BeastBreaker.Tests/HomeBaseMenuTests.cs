@@ -10,7 +10,7 @@ using Xunit;
 
 namespace BeastBreaker.Tests
 {
-    public class JobTests : SceneTest
+    public class HomeBaseMenuTests : SceneTest
     {
         [Fact]
         public void NewGameMakesTheAvatarAndEveryLoadRegeneratesTheExpeditions()
